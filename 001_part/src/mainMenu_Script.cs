@@ -1,0 +1,96 @@
+using UnityEngine;
+
+using System.Collections.Generic;
+
+public class  MainMenu_Script : MonoBehaviour {
+
+
+	public GameObject Bi_CycleSelection;
+	public GameObject Country_selection;
+	public GameObject Menu;
+	public GameObject selectionbikes;
+	private static Dictionary<string, int> ac;
+
+	// Use this for initialization
+	void Start()
+	{
+		
+		AudioListener.volume = 1;
+
+		// Keeps the screen from dimming while the game runs.
+		Screen.sleepTimeout = (int) SleepTimeout.NeverSleep;
+		// Reset the static counter here, because statics keep their value across scenes.
+		Knockout_Cycle.Counter = 0;
+	}
+ 
+ 
+
+	public void Gellary()
+	{
+		gameObject.SetActive(false);
+		Bi_CycleSelection.SetActive(true);
+
+	}
+ 
+
+
+
+	void Update(){ 
+
+		// On Android the Escape key is the back button, which quits the app from this menu.
+		if (Input.GetKeyUp(KeyCode.Escape)){
+			Application.Quit();
+		}
+
+
+
+
+	}
+    
+	/////////////////////////////////////////
+	//***********BUTTON CONTROLLER***********//
+	//***************************************// 
+	public void BtnController(string btnName)
+	{
+		
+		switch(btnName)
+		{
+			
+				
+			case "Play":
+			// The one-second delay lets the button press play before the menu swaps to country
+			// selection.
+			Invoke("PlayButton", 1.0f); 
+			   break;
+			   
+			case "Rate":
+			   string url = "https://play.google.com/store/apps/dev?id=DEVELOPER_ID";
+			   Application.OpenURL(url);
+			   break;
+			
+			case "More":
+			   string url1 = "https://play.google.com/store/apps/dev?id=DEVELOPER_ID";
+			   Application.OpenURL(url1);
+			   break;
+			  
+			  default:
+			   break;
+		}
+	}
+	/////////////////// BUTTON CONTROLLER END/////////////////////////////////////////////////////////
+	
+ 
+ 
+	void PlayButton()
+	{ 
+		Country_selection.SetActive(true);
+		Menu.SetActive(false);
+		gameObject.SetActive(false);
+ 
+
+		
+	}
+	 
+
+
+}

@@ -315,14 +315,14 @@ public class GuiController : MonoBehaviour {
 		GameManager ();
 
 		if (gameOver || missionComplete) {
-			// First place is written to one text, other places to a second; the else branch also
-			// gives "th" to 1 and to 0.
+			// First place is written to one text, other places to a second; the else branch
+			// gives "th" to 0 and to 4 and up.
 			if (LapSystem.PlayerPosition == 1) {
 				txt_playerPosition.text = LapSystem.PlayerPosition+ "st";
 			}
 
 
-			if (LapSystem.PlayerPosition == 2) {
+			else if (LapSystem.PlayerPosition == 2) {
 				go_txt_playerPosition.text = LapSystem.PlayerPosition  +"nd";
 			}
 			else if (LapSystem.PlayerPosition == 3) {

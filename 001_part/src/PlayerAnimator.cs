@@ -230,8 +230,7 @@ public class PlayerAnimator : MonoBehaviour
 		if(Start_timer.padle_anim)
 		{
 			// For example, counter 2.2 lights entries 0 to 3. Bands above 1.0 touch entries up to
-			// 10, so buttonArray needs at least 11. Between 3.8 and 4.0 no branch runs and the
-			// last state stays.
+			// 10, so buttonArray needs at least 11. Above 3.8 all eleven are lit.
 			if(counter <= 1.0f)
 			{
 			   buttonArray[0].SetActive(true);
@@ -334,7 +333,7 @@ public class PlayerAnimator : MonoBehaviour
 
 			}
 
-			else if(counter > 4.0f)
+			else
 			{
 				buttonArray[0].SetActive(true);
 				buttonArray[1].SetActive(true);

@@ -24,9 +24,9 @@ public class TouchButtonlogic : MonoBehaviour {
 				{
 					speed = 0f;
 				}
-				// Bands: up to 0.7 gives 4, up to 1 gives 6, up to 2 gives 8, up to 3 gives 12.
-				// Above 3 the speed keeps its last value.
-				if(timeGame <= 0.7f){
+				// Bands: up to 0.5 gives 0, up to 0.7 gives 4, up to 1 gives 6, up to 2 gives 8, up
+				// to 3 gives 12. Above 3 the speed keeps its last value.
+				else if(timeGame <= 0.7f){
 					speed = 4f;
 				}
 				else if(timeGame <= 1f){
@@ -50,7 +50,7 @@ public class TouchButtonlogic : MonoBehaviour {
 				{
 					speed = 0f;
 				}
-				if(timeGame <= 0.7f){
+				else if(timeGame <= 0.7f){
 					speed = 4f;
 				}
 				else if(timeGame <= 1f){

@@ -5,6 +5,10 @@ using UnityEngine;
 [Serializable]
 public partial class SmoothFollow : MonoBehaviour
 {
+    public Transform target;
+    public float distance, height, targetHeightRatio, heightDamping, rotationDamping;
+    public GameObject[] Dogs;
+
     public SmoothFollow()
     {
         distance = 10f;

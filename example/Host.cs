@@ -17,7 +17,8 @@ public static class Host
 	public static bool Press(string objectName, string method, string argument = null)
 	{
 		var call = Engine.objects.Where(g => g.name == objectName).SelectMany(g => g.GetComponents<MonoBehaviour>())
-			.Select(b => (b, m: b.GetType().GetMethod(method))).FirstOrDefault(c => c.m != null);
+			.SelectMany(b => b.GetType().GetMethods().Where(m => m.Name == method && m.GetParameters().Length == (argument == null ? 0 : 1)).Select(m => (b, m)))
+			.FirstOrDefault();
 		if (call.m == null) return false;
 		object[] args;
 		try { args = call.m.GetParameters().Select(p => Convert.ChangeType(argument, p.ParameterType)).ToArray(); }

@@ -1,5 +1,6 @@
 // The host's part of an engine: builds the Menu and GamePlay scenes with the game's scripts, wired as the Unity scenes would be, and presses their buttons.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using SplineUtilities;
@@ -14,8 +15,17 @@ public static class Host
 		Engine.Register("GamePlay", GamePlay);
 	}
 
+	static readonly Dictionary<string, string> buttons = new Dictionary<string, string> {
+		["BikeSelection BtnController Play"] = "PlayButton", ["BikeSelection BtnController Buy"] = "BuyButton", ["BikeSelection BtnController buyBack"] = "BuyFailedPopup",
+		["ModeSelection FreeStyle"] = "Modes", ["ModeSelection ChampionShip"] = "Modes", ["ModeSelection ButterFly"] = "Styles", ["ModeSelection BackStroke"] = "Styles",
+		["ModeSelection BreastStroke"] = "Styles", ["ModeSelection ScobeSwim"] = "Styles", ["ModeSelection FreeStyleAnim"] = "Styles",
+		["Championship Round1"] = "Round1", ["Championship Round2"] = "Round2", ["Championship QuarerFinal"] = "Quater Final", ["Championship SemiFinal"] = "Semi Final", ["Championship Final"] = "Final",
+	};
+
 	public static bool Press(string objectName, string method, string argument = null)
 	{
+		var tapped = GameObject.Find(buttons.TryGetValue((objectName + " " + method + " " + argument).TrimEnd(), out var button) ? button : objectName);
+		if (tapped == null || tapped.GetComponent<Button>()?.interactable == false) return false;
 		var call = Engine.objects.Where(g => g.name == objectName).SelectMany(g => g.GetComponents<MonoBehaviour>())
 			.SelectMany(b => b.GetType().GetMethods().Where(m => m.Name == method && m.GetParameters().Length == (argument == null ? 0 : 1)).Select(m => (b, m)))
 			.FirstOrDefault();
@@ -25,6 +35,7 @@ public static class Host
 		catch (Exception) { return false; }
 		try { call.m.Invoke(call.b, args); }
 		catch (TargetInvocationException e) { Console.Error.WriteLine(e.InnerException); }
+		Engine.StartAll();
 		return true;
 	}
 

@@ -65,7 +65,7 @@ public class MenuTests
 		Host.Key(KeyCode.Escape);
 		Assert.True(!On("BikeSelection") && On("MenuCamera") && !On("SelectionCamera"));
 
-		Press("CountrySelection", "CountryButton", "1");
+		ToBikes();
 		Press("BikeSelection", "BtnController", "Play");
 		Wait(0.9f);
 		Assert.False(On("ModeSelection"));
@@ -78,12 +78,15 @@ public class MenuTests
 	{
 		ToBikes();
 		Press("BikeSelection", "BtnController", "Next");
+		Assert.False(Host.Press("BikeSelection", "BtnController", "Play"));
 		Press("BikeSelection", "BtnController", "Buy");
 		Assert.True(On("BuyFailedPopup") && !On("BuySuccessPopup") && !On("BikeSelection"));
 		Press("BikeSelection", "BtnController", "buyBack");
 		Assert.True(!On("BuyFailedPopup") && On("BikeSelection") && On("SelectionBikes"));
 		Assert.Equal(0, PlayerPrefs.GetInt("isBIKE1Purchased"));
 
+		Press("BikeSelection", "BtnController", "Next");
+		Press("BikeSelection", "BtnController", "Previous");
 		Press("BikeSelection", "BtnController", "Play");
 		Wait(1.1f);
 		Press("ModeSelection", "ChampionShip");
@@ -111,10 +114,9 @@ public class MenuTests
 	public void J5_ModeSelection()
 	{
 		ToBikes();
-		Press("BikeSelection", "BtnController", "Next");
 		ToModes();
 		Wait(0.02f);
-		Assert.Equal(1, PlayerPrefs.GetInt("GO2"));
+		Assert.Equal(1, PlayerPrefs.GetInt("GO1"));
 		Press("ModeSelection", "Back");
 		Assert.True(On("BikeSelection") && On("SelectionBikes") && !On("ModeSelection"));
 		ToModes();
@@ -134,12 +136,12 @@ public class MenuTests
 		ToModes();
 		Press("ModeSelection", "ChampionShip");
 		Assert.True(On("Championship") && !On("Modes"));
-		Wait(0.02f);
 		var pressable = new[] { "Round1", "Round2", "Quater Final", "Semi Final", "Final" }.Select(n => Get<Button>(n).interactable);
 		Assert.Equal(new[] { true, false, true, false, false }, pressable);
-		Press("Championship", "SemiFinal");
+		Assert.False(Host.Press("Championship", "SemiFinal"));
+		Press("Championship", "QuarerFinal");
 		Wait(0.02f);
-		Assert.Equal((4, "GamePlay"), (PlayerPrefs.GetInt("round"), Engine.scene));
+		Assert.Equal((3, "GamePlay"), (PlayerPrefs.GetInt("round"), Engine.scene));
 	}
 
 	[Fact]

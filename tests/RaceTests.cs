@@ -165,15 +165,10 @@ public class RaceTests
 	[Fact]
 	public void J16_CameraFollowsTheBike()
 	{
-		ToBikes();
-		Press("BikeSelection", "BtnController", "Next");
-		ToModes();
-		Press("ModeSelection", "FreeStyle");
-		Press("ModeSelection", "ButterFly");
-		Wait(0.02f);
+		FreeStyleRace();
 		Hold(7);
 		var camera = Get("RaceCamera").transform;
-		var bike = Get("PlayerBike2").transform;
+		var bike = Get("PlayerBike1").transform;
 		Assert.Same(bike, Get<SmoothFollow>("RaceCamera").target);
 		Assert.Equal(bike.position, Get("Player").transform.position);
 		var toBike = bike.position - camera.position;

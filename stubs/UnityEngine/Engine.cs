@@ -45,8 +45,7 @@ namespace UnityEngine
 			frame++;
 			Time.deltaTime = Time.smoothDeltaTime = 0.02f * Time.timeScale;
 			Time.time += Time.deltaTime;
-			foreach (var b in Live())
-				if (!b.started && b.isActiveAndEnabled) { b.started = true; Send(b, "Start"); }
+			StartAll();
 			if (Time.timeScale > 0) { Each("FixedUpdate"); Triggers(); }
 			Each("Update");
 			foreach (var c in invokes.ToArray())
@@ -61,6 +60,12 @@ namespace UnityEngine
 			labels.Clear();
 			Each("OnGUI");
 			if (pending != null) Load(pending);
+		}
+
+		public static void StartAll()
+		{
+			foreach (var b in Live())
+				if (!b.started && b.isActiveAndEnabled) { b.started = true; Send(b, "Start"); }
 		}
 
 		internal static void SyncAll()

@@ -84,9 +84,8 @@ public class MenuTests
 		Press("BikeSelection", "BtnController", "buyBack");
 		Assert.True(!On("BuyFailedPopup") && On("BikeSelection") && On("SelectionBikes"));
 		Assert.Equal(0, PlayerPrefs.GetInt("isBIKE1Purchased"));
+		Assert.True(On("PlayButton") && !On("BuyButton") && Get<Text>("Price").text == "Price :   Free ");
 
-		Press("BikeSelection", "BtnController", "Next");
-		Press("BikeSelection", "BtnController", "Previous");
 		Press("BikeSelection", "BtnController", "Play");
 		Wait(1.1f);
 		Press("ModeSelection", "ChampionShip");

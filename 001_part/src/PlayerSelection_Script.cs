@@ -169,6 +169,7 @@ public class PlayerSelection_Script : MonoBehaviour
 		dogSelection = this.gameObject;
 		
 		if (BIKEIndex == 0) {
+			showBIKEINFO();
 			return;
 		}
 		

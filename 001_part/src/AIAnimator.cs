@@ -13,7 +13,7 @@ public class AIAnimator : MonoBehaviour
 	{
 		// Each round adds 0.002 to the speed, e.g. round 5 at speed 1 moves 1.01 of the spline per
 		// second.
-		passedTime += Time.smoothDeltaTime * (speed+PlayerPrefs.GetInt("round") * 0.002f);
+		passedTime += Time.deltaTime * (speed+PlayerPrefs.GetInt("round") * 0.002f);
 		float position = SplineUtils.WrapValue(passedTime + offSet, 0.0f, 1.0f, wrapMode);
 
 		//Get the orientation on the current position on the spline

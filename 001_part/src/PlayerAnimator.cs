@@ -103,13 +103,13 @@ public class PlayerAnimator : MonoBehaviour
 			// and continue from then on.
 			str = true;
 			SpeedBool = true;
-			passedTime += Time.smoothDeltaTime * (speed + speedAdded);
+			passedTime += Time.deltaTime * (speed + speedAdded);
 		}
 		else{
 		
 		  
 		SpeedBool = false;
-		passedTime += Time.smoothDeltaTime * speed;
+		passedTime += Time.deltaTime * speed;
 		}
 
 
@@ -138,7 +138,7 @@ public class PlayerAnimator : MonoBehaviour
 			// after half a second, so the boost climbs from 0.02 to 0.04. Above 1 it keeps its
 			// last value.
 			if(timeGame <= 5f){
-				timeGame += Time.smoothDeltaTime * 2;
+				timeGame += Time.deltaTime * 2;
 
 				if(timeGame <= 0.1f){
 					speedAdded = 0.02f;
@@ -174,7 +174,7 @@ public class PlayerAnimator : MonoBehaviour
 			// timeGame falls 2 per second after release and can dip just below 0 before the check
 			// stops it.
 			if(timeGame >= 0f){
-				timeGame -= Time.smoothDeltaTime * 2;
+				timeGame -= Time.deltaTime * 2;
 			}
 
 			if(timeGame <= 0.1f){

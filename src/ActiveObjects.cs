@@ -71,7 +71,7 @@ public class ActiveObjects : MonoBehaviour
 			// activewait stays true, so once keeps the coroutine from being started every frame.
 			if (!once) {
 				once = true;
-				StartCoroutine ("wait1");
+				StartCoroutine ("HandOver");
 			}
 
 		}
@@ -84,7 +84,7 @@ public class ActiveObjects : MonoBehaviour
 	/// After delayTime the intro camera and first start-scene object are switched off and player
 	/// and gameplay switched on.
 	/// </summary>
-	IEnumerator wait1 ()
+	IEnumerator HandOver ()
 	{
 		yield return new WaitForSeconds (delayTime);
 		startScene [0].SetActive (false);

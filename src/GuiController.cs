@@ -220,7 +220,7 @@ public class GuiController : MonoBehaviour {
 	/// Stops the player and every enemy: turns off their driving animator scripts and leaves only
 	/// the "Final" animation flag set.
 	/// </summary>
-	void Ruk(){
+	void StopRacers(){
 
 		
 
@@ -256,7 +256,7 @@ public class GuiController : MonoBehaviour {
 
 	void MissionCompleteDialogueApear()
 	{
- 		Invoke ("Ruk", 0f);
+ 		Invoke ("StopRacers", 0f);
 		Invoke("MissionCompleteShow", 2f);
 
 		// A championship win moves the saved round up by one; round 5 is the last, so it stays at

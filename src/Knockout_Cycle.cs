@@ -25,7 +25,7 @@ public class Knockout_Cycle : MonoBehaviour {
 	public GameObject	Dobermann1;
 
 
-	private GameObject Dogplayer;
+	private GameObject player;
 
 
 
@@ -36,7 +36,7 @@ public class Knockout_Cycle : MonoBehaviour {
 	Knockout = false;
 		Counter = 0;
 
-		Dogplayer = GameObject.FindGameObjectWithTag ("Player");
+		player = GameObject.FindGameObjectWithTag ("Player");
 
 		 
 	

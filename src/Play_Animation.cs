@@ -11,7 +11,7 @@ public class Play_Animation : MonoBehaviour {
 	
 		anim= GetComponent<Animator>();
 		// Until this delay runs out, the Animator stays in whatever state it starts in.
-		Invoke("onn",3.3695f);
+		Invoke("SetStroke",3.3695f);
 				
 		
 		
@@ -19,7 +19,7 @@ public class Play_Animation : MonoBehaviour {
 		
 
 
-	void onn(){
+	void SetStroke(){
 		Debug.Log("Style"+PlayerPrefs.GetInt("style"));
 				// Each branch sets exactly one stroke bool true and clears the rest. Style 5, any
 				// other value, and an unset key (read as 0) all select Swimming.

@@ -27,7 +27,7 @@ public class PlayerAnimator : MonoBehaviour
 	#endregion public
 
 	#region SpeedControl
-	float temp = 2f;
+	float staminaWidth = 2f;
 	public float timeGame;
 		public bool SpeedBool;
 
@@ -88,7 +88,7 @@ public class PlayerAnimator : MonoBehaviour
 		
 	} 
 
-	bool str;
+	bool pressedOnce;
 	void FixedUpdate()
 	{
 		
@@ -99,9 +99,9 @@ public class PlayerAnimator : MonoBehaviour
 		float fraction = SplineUtils.WrapValue( passedTime , 0f, 1f, wrapMode );
 
 		if(Input.GetMouseButton(0)){
-			// str is only ever set true here. Stamina changes below start after the first press
-			// and continue from then on.
-			str = true;
+			// pressedOnce is only ever set true here. Stamina changes below start after the first
+			// press and continue from then on.
+			pressedOnce = true;
 			SpeedBool = true;
 			passedTime += Time.deltaTime * (speed + speedAdded);
 		}
@@ -116,12 +116,12 @@ public class PlayerAnimator : MonoBehaviour
 		if(SpeedBool)
 		{
 
-			if(str)
+			if(pressedOnce)
 			{
 			if(StaminaStrip.transform.localScale.x > 0.0f){
-				// temp is the strip's x scale and starts at 2. It drains 0.0001 per second held,
-				// so 10 seconds of holding lowers it by 0.001.
-				temp -= 0.0001f * Time.deltaTime;}
+				// staminaWidth is the strip's x scale and starts at 2. It drains 0.0001 per second
+				// held, so 10 seconds of holding lowers it by 0.001.
+				staminaWidth -= 0.0001f * Time.deltaTime;}
 
 			else if(StaminaStrip.transform.localScale.x <= 0.0f)
 			{
@@ -130,7 +130,7 @@ public class PlayerAnimator : MonoBehaviour
 				speedAdded = 0.0f;
 			}
 			// Only the width shows stamina; y and z stay fixed.
-			StaminaStrip.transform.localScale = new Vector3 (temp, 0.685357f, 1.0f);
+			StaminaStrip.transform.localScale = new Vector3 (staminaWidth, 0.685357f, 1.0f);
 			
 			}
 
@@ -162,13 +162,14 @@ public class PlayerAnimator : MonoBehaviour
 		}
 		else if(!SpeedBool)
 		{
-			if(str)
+			if(pressedOnce)
 			{
-			// temp starts at 2, so a refill only happens once the strip has drained below 0.1803.
+			// staminaWidth starts at 2, so a refill only happens once the strip has drained below
+			// 0.1803.
 			if(StaminaStrip.transform.localScale.x < 0.1803)
 			{
-				temp += 0.0001f * Time.deltaTime;
-				StaminaStrip.transform.localScale = new Vector3 (temp, 0.685357f, 1.0f);
+				staminaWidth += 0.0001f * Time.deltaTime;
+				StaminaStrip.transform.localScale = new Vector3 (staminaWidth, 0.685357f, 1.0f);
 			}
 			}
 			// timeGame falls 2 per second after release and can dip just below 0 before the check

@@ -523,17 +523,17 @@ public class PlayerSelection_Script : MonoBehaviour
 		}
 	}
 
-	void f()
+	void HideCoins()
 	{
 		coins.SetActive(false);
 	}
 
 	/// <summary>
-	/// Shows the coins object for one second, then f hides it.
+	/// Shows the coins object for one second, then HideCoins hides it.
 	/// </summary>
 	void CoinSpawner(){
 
 		coins.SetActive(true);
-		Invoke("f",1f);
+		Invoke("HideCoins",1f);
 	}
 }

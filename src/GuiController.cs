@@ -308,8 +308,7 @@ public class GuiController : MonoBehaviour {
 
 
 		// Time bonus is whole seconds times ten, e.g. 12.7 seconds shows 120.
-		int ans = (int)BombDisposeTimer.activationTime;
-		timeBonusText.text = ans * 10+ "";
+		timeBonusText.text = (int)BombDisposeTimer.activationTime * 10+ "";
 		totalScoreText.text =  PlayerPrefs.GetInt ("Reward") + "";
 		gameOverReasonText.text = strGameOverReason;
 		GameManager ();

@@ -1,7 +1,5 @@
 using UnityEngine;
 
-using System.Collections.Generic;
-
 public class  MainMenu_Script : MonoBehaviour {
 
 
@@ -9,7 +7,6 @@ public class  MainMenu_Script : MonoBehaviour {
 	public GameObject Country_selection;
 	public GameObject Menu;
 	public GameObject selectionbikes;
-	private static Dictionary<string, int> ac;
 
 	// Use this for initialization
 	void Start()
@@ -18,7 +15,7 @@ public class  MainMenu_Script : MonoBehaviour {
 		AudioListener.volume = 1;
 
 		// Keeps the screen from dimming while the game runs.
-		Screen.sleepTimeout = (int) SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		// Reset the static counter here, because statics keep their value across scenes.
 		Knockout_Cycle.Counter = 0;
 	}
@@ -64,13 +61,11 @@ public class  MainMenu_Script : MonoBehaviour {
 			   break;
 			   
 			case "Rate":
-			   string url = "https://play.google.com/store/apps/dev?id=DEVELOPER_ID";
-			   Application.OpenURL(url);
+			   Application.OpenURL("https://play.google.com/store/apps/dev?id=DEVELOPER_ID");
 			   break;
 			
 			case "More":
-			   string url1 = "https://play.google.com/store/apps/dev?id=DEVELOPER_ID";
-			   Application.OpenURL(url1);
+			   Application.OpenURL("https://play.google.com/store/apps/dev?id=DEVELOPER_ID");
 			   break;
 			  
 			  default:

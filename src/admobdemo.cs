@@ -4,10 +4,6 @@ using UnityEngine.UI;
 
 public class admobdemo : MonoBehaviour {
 
-	public admobdemo()
-	{
-	}
-
 	private void Start()
 	{
 		// Handlers are attached before initAdmob so that events raised after init starts reach

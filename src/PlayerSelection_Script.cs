@@ -187,10 +187,10 @@ public class PlayerSelection_Script : MonoBehaviour
 			selectionbikes.SetActive(true);
 			
 		} 
-		Invoke("Called",0.3f);
+		Invoke("HidePopups",0.3f);
 	}
 
-	void Called(){
+	void HidePopups(){
 		// GameObject.Find only returns active objects, so both must be active and present when
 		// this runs.
 		GameObject.Find("failvideo").GetComponent<RectTransform>().localScale = new Vector2 (0f,0f);
